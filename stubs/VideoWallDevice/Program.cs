@@ -161,7 +161,7 @@ namespace VideoWallDevice
                 Aes_Decrypt(request);
                 if (!request.Take(DiscoveryRequest.Length).SequenceEqual(DiscoveryRequest)) continue;
 
-                Thread.Sleep(200);
+                Thread.Sleep(400);
                 byte[] answer = new byte[48];
                 answer[1] = 48; answer[2] = 0x80; answer[3] = 0x00;
                 byte[] name = Encoding.ASCII.GetBytes(HostName);

@@ -72,6 +72,21 @@ namespace SerialCom.Tests
             return true;
         }
 
+        // Clicks a connect button of the main window and answers the ConnectType dialog through its own Connect button,
+        // after fill has set its fields; other dialogs are handed to dialog.
+        public static void Connect(Converter_Form window, string button, Action<ConnectType> fill, Action<Form> dialog = null)
+        {
+            Run(() => Click(window, button), form =>
+            {
+                if (form is ConnectType)
+                {
+                    fill((ConnectType)form);
+                    Click(form, "Btn_Connect");
+                }
+                else if (dialog != null) dialog(form);
+            });
+        }
+
         // A main window in a fresh working directory (where the program keeps connect_ip), shown.
         public static Converter_Form NewWindow()
         {
@@ -86,21 +101,32 @@ namespace SerialCom.Tests
         }
     }
 
-    // The device stand-in (stubs/VideoWallDevice) as a process of its own.
+    // The device stand-in (stubs/VideoWallDevice) as a process of its own, with what it prints.
     sealed class Device : IDisposable
     {
         readonly Process process;
+        public readonly List<string> Lines = new List<string>();
 
         public Device(params string[] options)
         {
             string folder = Path.GetDirectoryName(typeof(Device).Assembly.Location);
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "VideoWallDevice.exe") + "\" " + string.Join(" ", options))
+            process = new Process
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            });
-            string line = process.StandardOutput.ReadLine();
-            if (line == null || !line.StartsWith("ready")) throw new InvalidOperationException("device stand-in did not start");
+                StartInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "VideoWallDevice.exe") + "\" " + string.Join(" ", options))
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true
+                }
+            };
+            process.OutputDataReceived += (s, e) => { lock (Lines) if (e.Data != null) Lines.Add(e.Data); };
+            process.Start();
+            process.BeginOutputReadLine();
+            if (!Ui.Wait(10000, () => Printed("ready"))) throw new InvalidOperationException("device stand-in did not start");
+        }
+
+        public bool Printed(string line)
+        {
+            lock (Lines) return Lines.Contains(line) || Lines.Any(l => l.StartsWith(line + " "));
         }
 
         public void Dispose()
