@@ -48,7 +48,7 @@ namespace SerialCom.Tests
             return Ui.Get<Label>(window, "LB_Message").Text;
         }
 
-        static void AssertTwoByTwo(Converter_Form window, int width, int height)
+        internal static void AssertTwoByTwo(Converter_Form window, int width, int height)
         {
             for (int i = 0; i < 4; i++)
             {
