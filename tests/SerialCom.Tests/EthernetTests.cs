@@ -61,13 +61,13 @@ namespace SerialCom.Tests
         [Fact]
         public void ConnectsOverEthernetAndReadsStatusAndLayout()
         {
-            using (new Device("--ip", "127.0.0.1"))
+            using (new Device("--ip", "127.0.0.2"))
             {
-                ConnectTo("127.0.0.1");
+                ConnectTo("127.0.0.2");
 
                 Assert.True(window.DeviceOn);
                 Assert.True(window.PowerOn && window.InputStable);
-                Assert.Equal("127.0.0.1", File.ReadAllText("connect_ip"));
+                Assert.Equal("127.0.0.2", File.ReadAllText("connect_ip"));
                 AssertTwoByTwo(window, 1920, 1080);
                 Assert.Equal("Resolution: 1920x1080", Ui.Get<Label>(window.videoWallSetup, "LB_Resolution").Text);
                 Assert.Equal("Power: On", Ui.Get<Label>(window.videoWallSetup, "LB_Power").Text);

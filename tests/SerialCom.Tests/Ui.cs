@@ -87,12 +87,13 @@ namespace SerialCom.Tests
             });
         }
 
-        // A main window in a fresh working directory (where the program keeps connect_ip), shown.
+        // A main window in a fresh working directory, whose connect_ip points it at this machine, shown.
         public static Converter_Form NewWindow()
         {
             string folder = Path.Combine(Path.GetTempPath(), "serialcom-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Environment.CurrentDirectory = folder;
+            File.WriteAllText("connect_ip", "127.0.0.1");
             Messages.Clear();
             Converter_Form window = new Converter_Form();
             window.Show();
