@@ -23,6 +23,7 @@ namespace SerialCom
             LB_Power.Text = "Power: " + (FormParent.PowerOn ? "On" : "Off");
         }
 
+        // Redraws the whole layout picture, output index with it.
         public void rePaintLayout(byte index)
         {
             PB_Layout.Image = DrawLayout(FormParent, PB_Layout.Size);

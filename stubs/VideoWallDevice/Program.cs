@@ -161,6 +161,7 @@ namespace VideoWallDevice
                 Aes_Decrypt(request);
                 if (!request.Take(DiscoveryRequest.Length).SequenceEqual(DiscoveryRequest)) continue;
 
+                // A short pause: the program binds its answer port in a worker that it starts as it broadcasts.
                 Thread.Sleep(400);
                 byte[] answer = new byte[48];
                 answer[1] = 48; answer[2] = 0x80; answer[3] = 0x00;
