@@ -39,7 +39,7 @@ namespace SerialCom.Tests
                     && !Ui.Get<BackgroundWorker>(window, "Thread_BroadcastUDP").IsBusy));
             }, form =>
             {
-                if (!(form is ConnectType)) chooser(form);
+                if (chooser != null && !(form is ConnectType)) chooser(form);
             });
         }
 
