@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
+using System.Linq;
 
 namespace SerialCom
 {
@@ -83,9 +84,9 @@ namespace SerialCom
                 Object[] Current_Port;
                 Current_Port = SerialPort.GetPortNames();
 
-                // Only a change in the number of ports rebuilds the list, and a rebuild reselects
+                // Only a change in the ports rebuilds the list, and a rebuild reselects
                 // the first port, discarding the user's pick.
-                if (Group_Port.Length == Current_Port.Length) return;
+                if (Group_Port.SequenceEqual(Current_Port)) return;
 
                 CB_ComSel.Items.Clear();
                 CB_ComSel.Items.AddRange(Current_Port);

@@ -285,10 +285,15 @@ namespace SerialCom
                     Btn_RS232.BackgroundImage = global::SerialCom.Properties.Resources.USB;
                     Btn_Net.BackgroundImage = global::SerialCom.Properties.Resources.Ethernet;
                 }
-                else
+                else if (VersionIndex == 1)
                 {
                     Btn_RS232.BackgroundImage = global::SerialCom.Properties.Resources.USB_telvarex;
                     Btn_Net.BackgroundImage = global::SerialCom.Properties.Resources.Ethernet_telvarex;
+                }
+                else if (VersionIndex == 2)
+                {
+                    Btn_RS232.BackgroundImage = global::SerialCom.Properties.Resources.USB_syrovex;
+                    Btn_Net.BackgroundImage = global::SerialCom.Properties.Resources.Ethernet_syrovex;
                 }
 
                 DeviceOn = false;
@@ -424,7 +429,7 @@ namespace SerialCom
             {
                 if (connectform.getBroadcastStatus())
                 {
-                    Thread_BroadcastUDP.RunWorkerAsync();
+                    if (!Thread_BroadcastUDP.IsBusy) Thread_BroadcastUDP.RunWorkerAsync();
 
                     byte[] cmd = { 0x00, 0x0B, 0x80, 0x00, 0X45, 0X54, 0X48, 0X5F, 0X52, 0X45, 0X51 };
                     BroadcastMessage(cmd, BroadcastTxPort);
@@ -487,11 +492,11 @@ namespace SerialCom
                     IAsyncResult connect = MyTCP_Client.BeginConnect(ConnectIP, 9760, null, null);
                     bool success = connect.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(3));
                     if (!success) { throw new Exception("Failed to Connect."); }
+                    MyTCP_Client.EndConnect(connect);
                     using (System.IO.StreamWriter file = new System.IO.StreamWriter(@Filename))
                     {
                         file.Write(ConnectIP); file.Close();
                     }
-                    MyTCP_Client.EndConnect(connect);
                     MyTCP_Stream = MyTCP_Client.GetStream();
                     MyTCP_Stream.ReadTimeout = 500;
                     MyTCP_Stream.WriteTimeout = 500;
@@ -517,10 +522,12 @@ namespace SerialCom
             }
             catch (SocketException se)
             {
+                MyTCP_Client.Close();
                 System.Windows.Forms.MessageBox.Show(se.Message);
             }
             catch (Exception ane)
             {
+                MyTCP_Client.Close();
                 System.Windows.Forms.MessageBox.Show(ane.Message);
             }
             this.Cursor = Cursors.Default;
@@ -624,8 +631,8 @@ namespace SerialCom
                     }
                 }
             }
-            catch (System.IO.IOException) { }
-            catch { }
+            catch (System.IO.IOException) { isBusy = false; return false; }
+            catch { isBusy = false; return false; }
 
             isBusy = false;
             return true;
@@ -672,6 +679,7 @@ namespace SerialCom
             byte[] sendbuf = new byte[7] { 0x7A, 0xC1, 0x5F, 0x04, 0x04, 0x00, 0x08 };
             byte[] receive = new byte[25];
             CommandHandle(sendbuf, ref receive, 20, 10);
+            if (receive[0] != 0xAA) return false;
 
             InputStable = (receive[1] == 1);
             Input4K = (receive[2] == 0) ? false : true;

@@ -130,12 +130,15 @@ namespace SerialCom.Tests
             }
         }
 
-        [Fact]
-        public void DiscoveryWithOneDeviceConnectsAtOnce()
+        // A second search while the first one still listens joins it.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DiscoveryWithOneDeviceConnectsAtOnce(bool searchAgain)
         {
             using (new Device("--ip", "127.0.0.2"))
             {
-                Discover();
+                Discover(whileWaiting: () => { if (searchAgain) ConnectTo("127.0.0.1", true); });
 
                 Assert.True(window.DeviceOn);
                 Assert.Equal("127.0.0.2", window.ConnectIP);

@@ -71,6 +71,22 @@ namespace SerialCom.Tests
         }
 
         [Fact]
+        public void ACommandTheDeviceDoesNotAnswerFails()
+        {
+            using (Line line = new Line())
+            {
+                using (new Device("--serial", line.DeviceEnd))
+                {
+                    Ui.Connect(window, "Btn_RS232", dialog => Ui.Get<ComboBox>(dialog, "CB_ComSel").SelectedItem = Port);
+                    Assert.True(window.DeviceOn);
+                }
+                byte[] receive = new byte[25];
+
+                Assert.False(window.CommandHandle(new byte[] { 0x7A, 0xC1, 0x5F, 0x04, 0x04, 0x00, 0x08 }, ref receive, 20, 2));
+            }
+        }
+
+        [Fact]
         public void APortThatIsGoneFailsToOpen()
         {
             Line line = new Line();
