@@ -525,10 +525,10 @@ namespace SerialCom
                 MyTCP_Client.Close();
                 System.Windows.Forms.MessageBox.Show(se.Message);
             }
-            catch (Exception ane)
+            catch (Exception ex)
             {
                 MyTCP_Client.Close();
-                System.Windows.Forms.MessageBox.Show(ane.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
             this.Cursor = Cursors.Default;
         }
@@ -833,10 +833,10 @@ namespace SerialCom
                     {
                         int recv = udp.ReceiveFrom(data, ref remort_ep);
 
-                        byte[] ray = new byte[recv];
-                        Array.Copy(data, 0, ray, 0, recv);
+                        byte[] received = new byte[recv];
+                        Array.Copy(data, 0, received, 0, recv);
 
-                        receivedAction(remort_ep, ray);
+                        receivedAction(remort_ep, received);
                     }
 
                     if (Thread_BroadcastUDP.CancellationPending)
@@ -898,8 +898,8 @@ namespace SerialCom
 
                             if (eth_info.hostName.IndexOf(BroadcastKeyWord) >= 0)
                             {
-                                string ConnectIP = "MAC:" + eth_info.mac + ", IP:" + eth_info.ip;
-                                if (!BroadcastIP.Contains(ConnectIP)) BroadcastIP.Add(ConnectIP);
+                                string device_entry = "MAC:" + eth_info.mac + ", IP:" + eth_info.ip;
+                                if (!BroadcastIP.Contains(device_entry)) BroadcastIP.Add(device_entry);
                             }
 
                             timer_BroadcastUDP.Stop();
