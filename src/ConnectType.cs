@@ -25,13 +25,10 @@ namespace SerialCom
             }
             else
             {
-                byte[] Connect_IP = new byte[4];
-                Connect_IP = IPAddress.GetAddressBytes();
+                byte[] Connect_IP = IPAddress.GetAddressBytes();
                 // ConnectIP_Byte must hold at least four bytes.
                 Array.Copy(Connect_IP, FormParent.ConnectIP_Byte, 4);
-                string IP;
-                IP = Connect_IP[0].ToString() + "." + Connect_IP[1].ToString() + "." + Connect_IP[2].ToString() + "." + Connect_IP[3].ToString();
-                FormParent.ConnectIP = IP;
+                FormParent.ConnectIP = Connect_IP[0].ToString() + "." + Connect_IP[1].ToString() + "." + Connect_IP[2].ToString() + "." + Connect_IP[3].ToString();
             }
             
 

@@ -809,8 +809,7 @@ namespace SerialCom
         {
             GetReceiveBroadcastMessage((ep, data) =>
             {
-                byte[] dec_data = data;
-                receivedAction(ep, dec_data);
+                receivedAction(ep, data);
             }, port);
         }
 
