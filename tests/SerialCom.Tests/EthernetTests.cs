@@ -173,7 +173,7 @@ namespace SerialCom.Tests
             Discover(whileWaiting: () =>
             {
                 Ui.Wait(300, () => false);
-                using (UdpClient udp = new UdpClient()) udp.Send(answer, length, new IPEndPoint(IPAddress.Loopback, 65088));
+                using (UdpClient udp = new UdpClient()) udp.Send(answer, length, new IPEndPoint(IPAddress.Loopback, window.BroadcastRxPort));
             });
 
             Assert.Equal(new[] { "Broadcast Failed." }, Ui.Messages);
